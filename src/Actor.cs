@@ -140,13 +140,13 @@ internal class Actor
 
 	public virtual void LoadContent(ContentManager content_manager, GraphicsDevice graphics_device)
 	{
-		Sprite = new FadeSprite(content_manager.Load<Texture2D>(AssetPaths.np(-1128951611) + TextureName), new Rectangle(0, 0, 128, 128));
+		Sprite = new FadeSprite(content_manager.Load<Texture2D>(AssetPaths.Get(-1128951611) + TextureName), new Rectangle(0, 0, 128, 128));
 	}
 
 	protected void SetAnimation(string new_state)
 	{
 		CurrentAnimation = new_state;
-		Animator.bb(Animations[CurrentAnimation]);
+		Animator.StartRoute(Animations[CurrentAnimation]);
 	}
 
 	public virtual void SyncSprite()
@@ -154,8 +154,8 @@ internal class Actor
 		Sprite.Position = new Vector2((int)PositionX, (int)PositionY - GetScaledHeight() - DrawOffsetY * Scale.Y);
 		Sprite.Mirrored = !IsFacingRight();
 		Sprite.Color.A = Alpha;
-		Sprite.__nc0172d12fb803a85af240dc5(Rotation);
-		Sprite.__n93ebed0f7cf0628dc15dfcbb(Energy, MaxEnergy);
+		Sprite.SetRotation(Rotation);
+		Sprite.Update(Energy, MaxEnergy);
 	}
 
 	public virtual void DrawBackground(SpriteBatch sprite_batch)

@@ -31,7 +31,7 @@ internal class DigitDisplay : Sprite
 				{
 					zeroOrigin.X = (float)zeroValue.Width - zeroOrigin.X;
 				}
-				sprite_batch.Draw(Texture, Position - new Vector2((float)(num2 * DigitSpacing) * Scale.X, 0f), zeroValue, Tint, ba(), zeroOrigin, Scale, Mirrored ? SpriteEffects.FlipHorizontally : SpriteEffects.None, ((Sprite)this).__nc0172d12fb803a85af240dc5());
+				sprite_batch.Draw(Texture, Position - new Vector2((float)(num2 * DigitSpacing) * Scale.X, 0f), zeroValue, Tint, GetRotation(), zeroOrigin, Scale, Mirrored ? SpriteEffects.FlipHorizontally : SpriteEffects.None, ((Sprite)this).GetLayerDepth());
 				return;
 			}
 			while (num > 0)
@@ -42,7 +42,7 @@ internal class DigitDisplay : Sprite
 				{
 					origin.X = (float)value.Width - origin.X;
 				}
-				sprite_batch.Draw(Texture, Position - new Vector2((float)(num2 * DigitSpacing) * Scale.X, 0f), value, Tint, ba(), origin, Scale, Mirrored ? SpriteEffects.FlipHorizontally : SpriteEffects.None, ((Sprite)this).__nc0172d12fb803a85af240dc5());
+				sprite_batch.Draw(Texture, Position - new Vector2((float)(num2 * DigitSpacing) * Scale.X, 0f), value, Tint, GetRotation(), origin, Scale, Mirrored ? SpriteEffects.FlipHorizontally : SpriteEffects.None, ((Sprite)this).GetLayerDepth());
 				num /= 10;
 				num2++;
 			}

@@ -14,4 +14,8 @@ internal class FadeSprite : Sprite {
         Color = Microsoft.Xna.Framework.Color.White;
         FadeSteps = 0;
     }
+    public virtual void Update(int current, int total) {
+        Ratio = (float)current / (float)total;
+        Tint = Color;
+    }
 }

@@ -33,35 +33,35 @@ sealed class IntroScreen
 		camera.SetScale( Vector2.One );
 		this.content = content;
 		titleSprite = new Sprite();
-		var t1 = content.Load<Texture2D>( AssetPaths.np( -1128951171 ) );
+		var t1 = content.Load<Texture2D>( AssetPaths.Get( -1128951171 ) );
 		titleSprite.Texture = t1;
 		titleSprite.Position = new Vector2( MainGame.screenWidth / 2, 192f );
 		titleSprite.Origin = new Vector2( t1.Width / 2, t1.Height / 2 );
 		headerSprite = new Sprite();
-		var t2 = content.Load<Texture2D>( AssetPaths.np( -1128951231 ) );
+		var t2 = content.Load<Texture2D>( AssetPaths.Get( -1128951231 ) );
 		headerSprite.Texture = t2;
 		headerSprite.Position = new Vector2( MainGame.screenWidth / 2, 0f );
 		headerSprite.Origin = new Vector2( t2.Width / 2, 0f );
 		glowSprite = new Sprite();
-		var t3 = content.Load<Texture2D>( AssetPaths.np( -1128951216 ) );
+		var t3 = content.Load<Texture2D>( AssetPaths.Get( -1128951216 ) );
 		glowSprite.Texture = t3;
 		glowSprite.Position = new Vector2( MainGame.screenWidth / 2, 336f );
 		glowSprite.Origin = new Vector2( t3.Width / 2, t3.Height / 2 );
 		glowSprite.Scale = new Vector2( 0.6f );
 		spinnerSprite = new Sprite();
-		var t4 = content.Load<Texture2D>( AssetPaths.np( -1128950878 ) );
+		var t4 = content.Load<Texture2D>( AssetPaths.Get( -1128950878 ) );
 		spinnerSprite.Texture = t4;
 		spinnerSprite.Position = new Vector2( MainGame.screenWidth / 2, 640f );
 		spinnerSprite.Origin = new Vector2( t4.Width / 2, t4.Height / 2 );
 		shadowSprite = new Sprite();
-		var t5 = content.Load<Texture2D>( AssetPaths.np( -1128950858 ) );
+		var t5 = content.Load<Texture2D>( AssetPaths.Get( -1128950858 ) );
 		shadowSprite.Texture = t5;
 		shadowSprite.Position = new Vector2( MainGame.screenWidth / 2, 640f );
 		shadowSprite.Origin = new Vector2( t5.Width / 2, t5.Height / 2 );
-		fadeTexture = content.Load<Texture2D>( AssetPaths.np( -1128950911 ) );
-		shader = content.Load<Effect>( AssetPaths.np( -1128950892 ) );
-		shader.CurrentTechnique = shader.Techniques[AssetPaths.np( -1128950885 )];
-		shader.Parameters[AssetPaths.np( -1128950806 )].SetValue( new Vector2( 0.5f, 0.8888889f ) );
+		fadeTexture = content.Load<Texture2D>( AssetPaths.Get( -1128950911 ) );
+		shader = content.Load<Effect>( AssetPaths.Get( -1128950892 ) );
+		shader.CurrentTechnique = shader.Techniques[AssetPaths.Get( -1128950885 )];
+		shader.Parameters[AssetPaths.Get( -1128950806 )].SetValue( new Vector2( 0.5f, 0.8888889f ) );
 		renderTarget = rt;
 	}
 
@@ -95,7 +95,7 @@ sealed class IntroScreen
 
 	public void Update()
 	{
-		AudioBank.bp( AssetPaths.np( -1128950842 ) );
+		AudioBank.PlayMusic( AssetPaths.Get( -1128950842 ) );
 		if ( fadingOut )
 		{
 			titleSprite.Tint.A = (byte)Math.Max( titleSprite.Tint.A - 8, 0 );
@@ -109,8 +109,8 @@ sealed class IntroScreen
 		}
 		else
 			++timer;
-		spinnerSprite.ba( spinnerSprite.ba() + 0.0005f );
-		shadowSprite.ba( spinnerSprite.ba() );
+		spinnerSprite.SetRotation( spinnerSprite.GetRotation() + 0.0005f );
+		shadowSprite.SetRotation( spinnerSprite.GetRotation() );
 	}
 
 	public void Draw( GraphicsDevice device, SpriteBatch sb, RenderTarget2D original )
@@ -128,8 +128,8 @@ sealed class IntroScreen
 			device.SetRenderTarget( renderTarget );
 			device.Clear( Color.Transparent );
 			sb.Begin( SpriteSortMode.Deferred, BlendState.AlphaBlend, null, null, null, null, camera.BuildMatrix() );
-			headerSprite.__nc0172d12fb803a85af240dc5( sb );
-			shadowSprite.__nc0172d12fb803a85af240dc5( sb );
+			headerSprite.Draw( sb );
+			shadowSprite.Draw( sb );
 			sb.End();
 
 			device.SetRenderTarget( original );
@@ -139,9 +139,9 @@ sealed class IntroScreen
 		}
 
 		sb.Begin( SpriteSortMode.Deferred, BlendState.AlphaBlend, null, null, null, null, camera.BuildMatrix() );
-		titleSprite.__nc0172d12fb803a85af240dc5( sb );
-		glowSprite.__nc0172d12fb803a85af240dc5( sb );
-		spinnerSprite.__nc0172d12fb803a85af240dc5( sb );
+		titleSprite.Draw( sb );
+		glowSprite.Draw( sb );
+		spinnerSprite.Draw( sb );
 		sb.End();
 
 		drawGlow = !drawGlow;

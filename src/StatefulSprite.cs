@@ -20,4 +20,10 @@ internal sealed partial class StatefulSprite : Sprite {
         InitializeState();
         Initialize(texture, sourceRect, Microsoft.Xna.Framework.Vector2.Zero);
     }
+    private void InitializeState() {
+        Level = 0;
+        Active = true;
+        Opacity = 1f;
+        Label = "";
+    }
 }

@@ -1,0 +1,6 @@
+internal enum GameState {
+    Menu,
+    Intro,
+    Playing,
+    Paused
+}
