@@ -74,6 +74,7 @@ internal sealed class EnemySpawner {
     private const int ContactDamage = 10;
     private const int ProjectileDamage = 10;
     private const int PickupEnergy = 150;
+    private const int PickupKills = 3;
     private static readonly Random Random = new Random();
 
     private readonly int count;
@@ -88,6 +89,7 @@ internal sealed class EnemySpawner {
     private readonly List<StatefulSprite> pickups = new List<StatefulSprite>();
     private int level;
     private int kills;
+    private int totalKills;
     private int spawnTimer = SpawnFrames;
 
     public EnemySpawner(int count, ContentManager content, GraphicsDevice device) {
@@ -143,8 +145,8 @@ internal sealed class EnemySpawner {
                 particles.Add(particle);
             }
 
-            if (Random.Next(3) == 0) {
-                string label = AssetPaths.Get(Random.Next(2) == 0 ? -1128950117 : -1128950073);
+            if (++totalKills % PickupKills == 0) {
+                string label = AssetPaths.Get(totalKills % (2 * PickupKills) == PickupKills ? -1128950117 : -1128950073);
                 pickups.Add(NewObject(new StatefulSprite(sheets, Rectangle.Empty, Vector2.Zero, SpriteLayouts.GetGlyphWidthMap()) { Label = label }, label, enemy.GetPosition(), 0.2f));
             }
         }

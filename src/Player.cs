@@ -103,16 +103,14 @@ internal sealed class Player : Actor {
 
         if (direction != Vector2.Zero) {
             target = null;
-        } else if (target.HasValue) {
-            direction = target.Value - GetPosition();
-            if (direction.Length() <= Speed) {
-                target = null;
-                direction = Vector2.Zero;
-            }
-        }
-
-        if (direction != Vector2.Zero) {
             Velocity = Vector2.Normalize(direction) * Speed;
+        } else if (target.HasValue) {
+            Velocity = target.Value - GetPosition();
+            if (Velocity.Length() > Speed) {
+                Velocity = Vector2.Normalize(Velocity) * Speed;
+            } else {
+                target = null;
+            }
         }
     }
 
