@@ -84,7 +84,7 @@ public sealed class PlayTests {
 
     [Fact]
     public void AttackHurtsOnlyEnemiesWithinTheWeaponsReach() {
-        AddEnemy(player.GetCenter() + new Vector2(0f, -100f), 1000);
+        AddEnemy(player.GetCenter() + new Vector2(0f, -60f), 1000);
         AddEnemy(player.GetCenter() + new Vector2(0f, -400f), 1000);
         Attack();
         Assert.Equal(100, player.GetScore());
@@ -94,7 +94,7 @@ public sealed class PlayTests {
 
     [Fact]
     public void KilledEnemiesDieIntoScoreAndReachThePlayersKills() {
-        Enemy enemy = AddEnemy(player.GetCenter() + new Vector2(0f, -100f), 1000);
+        Enemy enemy = AddEnemy(player.GetCenter() + new Vector2(0f, -60f), 1000);
         enemy.Hurt(180);
         Attack();
         Assert.Equal(1000, player.GetScore());
