@@ -59,8 +59,6 @@ internal sealed class Player : Actor {
             if (attackPressed && !wasAttackPressed && attackTimer == 0) {
                 attackTimer = AttackFrames;
                 struck.Clear();
-                weapon.Visible = true;
-                SetAnimation(AssetPaths.Get(-1128949923));
             }
 
             wasAttackPressed = attackPressed;
@@ -156,7 +154,7 @@ internal sealed class Player : Actor {
 
     public override void SyncSprite() {
         base.SyncSprite();
-        Animator.Position = new Vector2(GetX(), GetY());
+        Animator.Position = GetPosition();
         Animator.Mirrored = !IsFacingRight();
         Animator.Update();
         weapon.Position = GetCenter();
