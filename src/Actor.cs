@@ -130,11 +130,11 @@ internal class Actor
 
 		if (Velocity.X > 0f)
 		{
-			FacingRight = false;
+			FacingRight = true;
 		}
 		else if (Velocity.X < 0f)
 		{
-			FacingRight = true;
+			FacingRight = false;
 		}
 	}
 

@@ -25,7 +25,7 @@ internal class DigitDisplay : Sprite
 			int num2 = 1;
 			if (num == 0)
 			{
-				Rectangle zeroValue = new Rectangle(0, 0, FrameWidth, FrameHeight);
+				Rectangle zeroValue = new Rectangle(0, FrameHeight * Row, FrameWidth, FrameHeight);
 				Vector2 zeroOrigin = Origin;
 				if (Mirrored)
 				{

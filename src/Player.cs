@@ -114,7 +114,7 @@ internal sealed class Player : Actor {
 
     // The weapon sweeps over the player's head; its tip lies its Threshold (its reach) from the grip.
     private float GetWeaponAngle() {
-        return (IsFacingRight() ? -1f : 1f) * (1.6f - 3.2f * attackTimer / AttackFrames);
+        return (IsFacingRight() ? 1f : -1f) * (1.6f - 3.2f * attackTimer / AttackFrames);
     }
 
     private Vector2 GetWeaponTip(float angle) {

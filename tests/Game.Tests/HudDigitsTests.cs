@@ -13,7 +13,7 @@ public sealed class HudDigitsTests {
 
     // The leftmost column the display covers, or -1 when it draws nothing.
     private int LeftmostDrawn(DigitDisplay display, int value) {
-        display.Texture = fixture.Game.Content.Load<Texture2D>("Digits");
+        display.Texture = display.Texture ?? fixture.Game.Content.Load<Texture2D>("Digits");
         display.Position = new Vector2(400f, 0f);
         display.Value = value;
         RenderTarget2D target = new RenderTarget2D(fixture.Device, 512, 64);
@@ -39,6 +39,13 @@ public sealed class HudDigitsTests {
     public void DigitDisplayDrawsOneGlyphPerDigitAndOneForZero() {
         Assert.Equal(400 - 48, LeftmostDrawn(new DigitDisplay(), 0));
         Assert.Equal(400 - 3 * 48, LeftmostDrawn(new DigitDisplay(), 500));
+
+        // A sheet whose first row is blank: the zero comes from the display's own Row.
+        Texture2D sheet = new Texture2D(fixture.Device, 64, 128);
+        Color[] rows = new Color[64 * 128];
+        System.Array.Fill(rows, Color.White, 64 * 64, 64 * 64);
+        sheet.SetData(rows);
+        Assert.Equal(400 - 48, LeftmostDrawn(new DigitDisplay { Texture = sheet, Row = 1 }, 0));
     }
 
     [Fact]

@@ -69,10 +69,12 @@ public sealed class PlayTests {
         Vector2 start = player.GetPosition();
         Frame(Keys.Right);
         Assert.Equal(start + new Vector2(4f, 0f), player.GetPosition());
+        Assert.True(player.IsFacingRight());
         Frame(Keys.W);
         Assert.Equal(start + new Vector2(4f, -4f), player.GetPosition());
         Frame(new KeyboardState(), new GamePadState(new GamePadThumbSticks(new Vector2(-1f, 0f), Vector2.Zero), new GamePadTriggers(), new GamePadButtons(), new GamePadDPad()));
         Assert.Equal(start + new Vector2(0f, -4f), player.GetPosition());
+        Assert.False(player.IsFacingRight());
 
         mouse = new MouseState((int)start.X, (int)start.Y - 40, 0, ButtonState.Released, ButtonState.Released, ButtonState.Released, ButtonState.Released, ButtonState.Released);
         for (int frame = 0; frame < 20; frame++) {
@@ -139,6 +141,11 @@ public sealed class PlayTests {
         }
 
         Assert.True(player.Blocks(from, to));
+        for (int frame = 0; frame < 5; frame++) {
+            Frame();
+        }
+
+        Assert.True(player.Blocks(player.GetCenter() + new Vector2(40f, -100f), player.GetCenter() + new Vector2(40f, 100f)));
     }
 
     [Fact]
