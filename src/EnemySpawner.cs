@@ -15,10 +15,10 @@ internal sealed class Enemy : Actor {
     public Enemy(ContentManager content, List<Texture2D> sheets, Vector2 position, int fireDelay) {
         TextureName = "EnemyBar";
         LoadContent(content, null);
-        Animator = new Sprite(sheets, Rectangle.Empty, Vector2.Zero, SpriteLayouts.GetGlyphWidthMap());
+        Animator = new Sprite(sheets, Rectangle.Empty, Vector2.Zero, SpriteLayouts.GetObjectSheetMap());
         Animator.SetFrames(SpriteLayouts.GetObjectFrames());
         Animator.Scale = new Vector2(0.25f);
-        Animations = RouteTable.BuildSecondRouteSet();
+        Animations = RouteTable.BuildObjectRoutes();
         SetAnimation(AssetPaths.Get(-1128951513));
         Energy = MaxEnergy = 200;
         EnergyRegen = 1;
@@ -81,7 +81,7 @@ internal sealed class EnemySpawner {
     private readonly ContentManager content;
     private readonly List<Texture2D> sheets = new List<Texture2D>();
     private readonly Texture2D particleTexture;
-    private readonly Dictionary<string, List<int[]>> routes = RouteTable.BuildSecondRouteSet();
+    private readonly Dictionary<string, List<int[]>> routes = RouteTable.BuildObjectRoutes();
     private readonly List<Enemy> enemies = new List<Enemy>();
     private readonly List<Sprite> projectiles = new List<Sprite>();
     private readonly List<FadingSprite> trails = new List<FadingSprite>();
@@ -127,7 +127,7 @@ internal sealed class EnemySpawner {
 
         foreach (Enemy enemy in enemies) {
             if (enemy.Update(player.GetCenter())) {
-                Sprite projectile = NewObject(new Sprite(sheets, Rectangle.Empty, Vector2.Zero, SpriteLayouts.GetGlyphWidthMap()), AssetPaths.Get(-1128951392), enemy.GetPosition(), 0.5f);
+                Sprite projectile = NewObject(new Sprite(sheets, Rectangle.Empty, Vector2.Zero, SpriteLayouts.GetObjectSheetMap()), AssetPaths.Get(-1128951392), enemy.GetPosition(), 0.5f);
                 Vector2 aim = player.GetCenter() - enemy.GetPosition();
                 projectile.SetRotation((float)Math.Atan2(aim.Y, aim.X));
                 projectiles.Add(projectile);
@@ -147,7 +147,7 @@ internal sealed class EnemySpawner {
 
             if (++totalKills % PickupKills == 0) {
                 string label = AssetPaths.Get(totalKills % (2 * PickupKills) == PickupKills ? -1128950117 : -1128950073);
-                pickups.Add(NewObject(new StatefulSprite(sheets, Rectangle.Empty, Vector2.Zero, SpriteLayouts.GetGlyphWidthMap()) { Label = label }, label, enemy.GetPosition(), 0.2f));
+                pickups.Add(NewObject(new StatefulSprite(sheets, Rectangle.Empty, Vector2.Zero, SpriteLayouts.GetObjectSheetMap()) { Label = label }, label, enemy.GetPosition(), 0.2f));
             }
         }
 

@@ -34,7 +34,7 @@ internal sealed class Player : Actor {
         weapon = new HudSprite(content.Load<Texture2D>(AssetPaths.Get(-1128951611) + "Weapon"), new Rectangle(0, 0, 32, 112));
         Animator = new Sprite(characterTexture, Rectangle.Empty);
         Animator.SetFrames(SpriteLayouts.GetCharacterFrames());
-        Animations = RouteTable.BuildFirstRouteSet();
+        Animations = RouteTable.BuildCharacterRoutes();
         SetAnimation(AssetPaths.Get(-1128949912));
         Energy = MaxEnergy = energy;
         BaseHeight = 114;

@@ -2,14 +2,14 @@ using System.Collections.Generic;
 
 internal sealed class RouteTable
 {
-	public static Dictionary<string, List<int[]>> BuildFirstRouteSet()
+	public static Dictionary<string, List<int[]>> BuildCharacterRoutes()
 	{
-		Dictionary<string, List<int[]>> levels = new Dictionary<string, List<int[]>>();
-		levels.Add(AssetPaths.Get(-1128949912), new List<int[]>
+		Dictionary<string, List<int[]>> routes = new Dictionary<string, List<int[]>>();
+		routes.Add(AssetPaths.Get(-1128949912), new List<int[]>
 		{
 			new int[] { 0, -1 }
 		});
-		levels.Add(AssetPaths.Get(-1128949914), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128949914), new List<int[]>
 		{
 			new int[] { 6, 6 },
 			new int[] { 1, 5 },
@@ -18,7 +18,7 @@ internal sealed class RouteTable
 			new int[] { 4, 5 },
 			new int[] { 5, 5 }
 		});
-		levels.Add(AssetPaths.Get(-1128949923), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128949923), new List<int[]>
 		{
 			new int[] { 9, 4 },
 			new int[] { 7, 2 },
@@ -26,90 +26,90 @@ internal sealed class RouteTable
 			new int[] { 7, 4 },
 			new int[] { 9, -1 }
 		});
-		levels.Add(AssetPaths.Get(-1128950618), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128950618), new List<int[]>
 		{
 			new int[] { 8, 12 },
 			new int[] { 7, -1 }
 		});
-		levels.Add(AssetPaths.Get(-1128950192), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128950192), new List<int[]>
 		{
 			new int[] { 10, -1 }
 		});
-		levels.Add(AssetPaths.Get(-1128949885), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128949885), new List<int[]>
 		{
 			new int[] { 11, -1 }
 		});
-		levels.Add(AssetPaths.Get(-1128949774), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128949774), new List<int[]>
 		{
 			new int[] { 12, -1 }
 		});
-		levels.Add(AssetPaths.Get(-1128949845), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128949845), new List<int[]>
 		{
 			new int[] { 13, 5 },
 			new int[] { 10, -1 }
 		});
-		levels.Add(AssetPaths.Get(-1128949862), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128949862), new List<int[]>
 		{
 			new int[] { 13, 4 },
 			new int[] { 14, -1 }
 		});
-		levels.Add(AssetPaths.Get(-1128949804), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128949804), new List<int[]>
 		{
 			new int[] { 13, 4 },
 			new int[] { 15, -1 }
 		});
-		levels.Add(AssetPaths.Get(-1128950002), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128950002), new List<int[]>
 		{
 			new int[] { 16, 3 },
 			new int[] { 17, 3 }
 		});
-		levels.Add(AssetPaths.Get(-1128950574), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128950574), new List<int[]>
 		{
 			new int[] { 20, 10 },
 			new int[] { 21, 10 }
 		});
-		levels.Add(AssetPaths.Get(-1128950739), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128950739), new List<int[]>
 		{
 			new int[] { 22, 10 },
 			new int[] { 23, 10 }
 		});
-		levels.Add(AssetPaths.Get(-1128950724), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128950724), new List<int[]>
 		{
 			new int[] { 24, 10 },
 			new int[] { 25, 10 }
 		});
-		levels.Add(AssetPaths.Get(-1128950769), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128950769), new List<int[]>
 		{
 			new int[] { 26, 10 },
 			new int[] { 27, 10 }
 		});
-		levels.Add(AssetPaths.Get(-1128950754), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128950754), new List<int[]>
 		{
 			new int[] { 28, 10 },
 			new int[] { 29, 10 }
 		});
-		levels.Add(AssetPaths.Get(-1128950679), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128950679), new List<int[]>
 		{
 			new int[] { 30, 5 },
 			new int[] { 31, 5 }
 		});
-		levels.Add(AssetPaths.Get(-1128950664), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128950664), new List<int[]>
 		{
 			new int[] { 32, 10 },
 			new int[] { 33, 10 }
 		});
-		levels.Add(AssetPaths.Get(-1128950709), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128950709), new List<int[]>
 		{
 			new int[] { 34, 5 },
 			new int[] { 35, 5 }
 		});
-		return levels;
+		return routes;
 	}
 	
-	public static Dictionary<string, List<int[]>> BuildSecondRouteSet()
+	public static Dictionary<string, List<int[]>> BuildObjectRoutes()
 	{
-		Dictionary<string, List<int[]>> levels = new Dictionary<string, List<int[]>>();
-		levels.Add(AssetPaths.Get(-1128951513), new List<int[]>
+		Dictionary<string, List<int[]>> routes = new Dictionary<string, List<int[]>>();
+		routes.Add(AssetPaths.Get(-1128951513), new List<int[]>
 		{
 			new int[] { 0, 12 },
 			new int[] { 1, 15 },
@@ -118,15 +118,15 @@ internal sealed class RouteTable
 			new int[] { 4, 15 },
 			new int[] { 5, 10 }
 		});
-		levels.Add(AssetPaths.Get(-1128951300), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128951300), new List<int[]>
 		{
 			new int[] { 19, -1 }
 		});
-		levels.Add(AssetPaths.Get(-1128950167), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128950167), new List<int[]>
 		{
 			new int[] { 20, -1 }
 		});
-		levels.Add(AssetPaths.Get(-1128951337), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128951337), new List<int[]>
 		{
 			new int[] { 6, 4 },
 			new int[] { 7, 6 },
@@ -136,7 +136,7 @@ internal sealed class RouteTable
 			new int[] { 11, 1 },
 			new int[] { 12, -1 }
 		});
-		levels.Add(AssetPaths.Get(-1128951321), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128951321), new List<int[]>
 		{
 			new int[] { -1, 8 },
 			new int[] { 21, 2 },
@@ -145,18 +145,18 @@ internal sealed class RouteTable
 			new int[] { 24, 3 },
 			new int[] { 25, 2 }
 		});
-		levels.Add(AssetPaths.Get(-1128951762), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128951762), new List<int[]>
 		{
 			new int[] { 13, 3 },
 			new int[] { 14, 6 },
 			new int[] { -1, -1 }
 		});
-		levels.Add(AssetPaths.Get(-1128951593), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128951593), new List<int[]>
 		{
 			new int[] { 19, 9 },
 			new int[] { -1, -1 }
 		});
-		levels.Add(AssetPaths.Get(-1128951783), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128951783), new List<int[]>
 		{
 			new int[] { -1, 7 },
 			new int[] { 15, 2 },
@@ -165,29 +165,29 @@ internal sealed class RouteTable
 			new int[] { 18, 4 },
 			new int[] { 5, -1 }
 		});
-		levels.Add(AssetPaths.Get(-1128951803), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128951803), new List<int[]>
 		{
 			new int[] { -1, 4 },
 			new int[] { 32, 5 },
 			new int[] { 33, 5 },
 			new int[] { 34, 4 }
 		});
-		levels.Add(AssetPaths.Get(-1128951681), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128951681), new List<int[]>
 		{
 			new int[] { 35, 3 },
 			new int[] { 36, 4 },
 			new int[] { 33, 5 },
 			new int[] { 37, 4 }
 		});
-		levels.Add(AssetPaths.Get(-1128950117), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128950117), new List<int[]>
 		{
 			new int[] { 50, -1 }
 		});
-		levels.Add(AssetPaths.Get(-1128950073), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128950073), new List<int[]>
 		{
 			new int[] { 51, -1 }
 		});
-		levels.Add(AssetPaths.Get(-1128951512), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128951512), new List<int[]>
 		{
 			new int[] { 38, 4 },
 			new int[] { 39, 5 },
@@ -197,51 +197,51 @@ internal sealed class RouteTable
 			new int[] { 13, 4 },
 			new int[] { 14, -1 }
 		});
-		levels.Add(AssetPaths.Get(-1128951536), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128951536), new List<int[]>
 		{
 			new int[] { 14, 1 },
 			new int[] { -1, -1 }
 		});
-		levels.Add(AssetPaths.Get(-1128951424), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128951424), new List<int[]>
 		{
 			new int[] { -1, 3 },
 			new int[] { 43, 4 },
 			new int[] { 44, 3 },
 			new int[] { 45, 3 }
 		});
-		levels.Add(AssetPaths.Get(-1128951430), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128951430), new List<int[]>
 		{
 			new int[] { -1, 1 },
 			new int[] { 26, -1 }
 		});
-		levels.Add(AssetPaths.Get(-1128951455), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128951455), new List<int[]>
 		{
 			new int[] { -1, 1 },
 			new int[] { 27, 4 },
 			new int[] { 28, 3 }
 		});
-		levels.Add(AssetPaths.Get(-1128950103), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128950103), new List<int[]>
 		{
 			new int[] { 46, 4 },
 			new int[] { 47, 3 },
 			new int[] { 48, 3 },
 			new int[] { 49, 3 }
 		});
-		levels.Add(AssetPaths.Get(-1128950108), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128950108), new List<int[]>
 		{
 			new int[] { 29, 60 },
 			new int[] { 30, 6 },
 			new int[] { 31, 60 },
 			new int[] { 30, 8 }
 		});
-		levels.Add(AssetPaths.Get(-1128951392), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128951392), new List<int[]>
 		{
 			new int[] { 52, 4 },
 			new int[] { 53, 3 },
 			new int[] { 54, 3 },
 			new int[] { 55, 4 }
 		});
-		levels.Add(AssetPaths.Get(-1128951727), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128951727), new List<int[]>
 		{
 			new int[] { 56, 3 },
 			new int[] { 57, 2 },
@@ -250,7 +250,7 @@ internal sealed class RouteTable
 			new int[] { 60, 2 },
 			new int[] { 61, 2 }
 		});
-		levels.Add(AssetPaths.Get(-1128950238), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128950238), new List<int[]>
 		{
 			new int[] { 62, 4 },
 			new int[] { 63, 6 },
@@ -291,12 +291,12 @@ internal sealed class RouteTable
 			new int[] { 64, 2 },
 			new int[] { 63, -1 }
 		});
-		levels.Add(AssetPaths.Get(-1128950258), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128950258), new List<int[]>
 		{
 			new int[] { 65, 5 },
 			new int[] { 66, -1 }
 		});
-		levels.Add(AssetPaths.Get(-1128950243), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128950243), new List<int[]>
 		{
 			new int[] { 67, 4 },
 			new int[] { 68, 6 },
@@ -307,11 +307,11 @@ internal sealed class RouteTable
 			new int[] { 73, 4 },
 			new int[] { 74, 4 }
 		});
-		levels.Add(AssetPaths.Get(-1128951702), new List<int[]>
+		routes.Add(AssetPaths.Get(-1128951702), new List<int[]>
 		{
 			new int[] { -1, -1 }
 		});
-		return levels;
+		return routes;
 	}
 	
 }

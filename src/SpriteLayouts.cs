@@ -369,7 +369,7 @@ internal sealed class SpriteLayouts
 		return list;
 	}
 
-	public static Dictionary<int, int> GetGlyphWidthMap()
+	public static Dictionary<int, int> GetObjectSheetMap()
 	{
 		Dictionary<int, int> dictionary = new Dictionary<int, int>();
 		int value = 1;

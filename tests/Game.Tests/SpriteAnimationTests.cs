@@ -14,7 +14,7 @@ public sealed class SpriteAnimationTests {
     private static Sprite CharacterSprite(string animation) {
         Sprite sprite = new Sprite(null, Rectangle.Empty);
         sprite.SetFrames(SpriteLayouts.GetCharacterFrames());
-        sprite.StartRoute(RouteTable.BuildFirstRouteSet()[animation]);
+        sprite.StartRoute(RouteTable.BuildCharacterRoutes()[animation]);
         return sprite;
     }
 
@@ -50,13 +50,13 @@ public sealed class SpriteAnimationTests {
     }
 
     [Fact]
-    public void ObjectFramesTakeTheirSheetFromTheGlyphWidthMapAndFrameMinusOneDrawsNothing() {
+    public void ObjectFramesTakeTheirSheetFromTheObjectSheetMapAndFrameMinusOneDrawsNothing() {
         List<Texture2D> sheets = new List<Texture2D> {
             new Texture2D(fixture.Device, 1, 1), new Texture2D(fixture.Device, 1, 1), new Texture2D(fixture.Device, 1, 1)
         };
-        Sprite sprite = new Sprite(sheets, Rectangle.Empty, Vector2.Zero, SpriteLayouts.GetGlyphWidthMap());
+        Sprite sprite = new Sprite(sheets, Rectangle.Empty, Vector2.Zero, SpriteLayouts.GetObjectSheetMap());
         sprite.SetFrames(SpriteLayouts.GetObjectFrames());
-        Dictionary<string, List<int[]>> routes = RouteTable.BuildSecondRouteSet();
+        Dictionary<string, List<int[]>> routes = RouteTable.BuildObjectRoutes();
         sprite.StartRoute(routes["Hover"]);
         Assert.Same(sheets[0], sprite.Texture);
         sprite.StartRoute(routes["PowerPickup"]);
