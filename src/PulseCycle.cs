@@ -2,9 +2,9 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
 internal sealed class PulseCycle {
-	public PulseCycle(int startX, int startY) {
-		this.startX = startX;
-		this.startY = startY;
+	public PulseCycle(int width, int height) {
+		this.width = width;
+		this.height = height;
 		this.phase = 0;
 		this.brightness = 128;
 	}
@@ -14,20 +14,20 @@ internal sealed class PulseCycle {
 		this.brightness = (int)(128.0 + (double)((this.phase > 40) ? ((80 - this.phase) * 128 / 40) : (this.phase * 128 / 40)));
 	}
 
-	public int GetStartX() {
-		return this.startX;
+	public int GetWidth() {
+		return this.width;
 	}
 
-	public int GetStartY() {
-		return this.startY;
+	public int GetHeight() {
+		return this.height;
 	}
 
 	public int GetBrightness() {
 		return this.brightness;
 	}
 
-	private int startX;
-	private int startY;
+	private int width;
+	private int height;
 	private int phase;
 	private int brightness;
 }

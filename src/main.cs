@@ -281,7 +281,7 @@ public sealed partial class MainGame : Game {
                     spriteBatch.End();
                     if (state == GameState.Paused) {
                         spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, null, null, null, hudCamera.BuildMatrix());
-                        spriteBatch.Draw(pauseTexture, new Rectangle(0, 0, pulse.GetStartX(), pulse.GetStartY()), Color.White);
+                        spriteBatch.Draw(pauseTexture, new Rectangle(0, 0, pulse.GetWidth(), pulse.GetHeight()), Color.White);
                         if (gameTime.TotalGameTime.Milliseconds % 1000 < 500) {
                             spriteBatch.Draw(pauseTexture, new Vector2(427f, 568f), new Rectangle(440, 566, 10, 10),
                                 Color.White, 0f, Vector2.Zero, 1f, SpriteEffects.None, 0f);
@@ -330,11 +330,11 @@ public sealed partial class MainGame : Game {
         sb.Begin(SpriteSortMode.Deferred, null, null, null, null, effect, camera.BuildMatrix());
         int brightness = pulse.GetBrightness();
         if (pulsing) {
-            sb.Draw(backgroundTexture, new Rectangle(0, 0, pulse.GetStartX(), pulse.GetStartY()), new Color(111, 49, 111));
-            sb.Draw(backgroundOverlay, new Rectangle(0, 0, pulse.GetStartX(), pulse.GetStartY()), new Color(111, 49, 111, brightness));
+            sb.Draw(backgroundTexture, new Rectangle(0, 0, pulse.GetWidth(), pulse.GetHeight()), new Color(111, 49, 111));
+            sb.Draw(backgroundOverlay, new Rectangle(0, 0, pulse.GetWidth(), pulse.GetHeight()), new Color(111, 49, 111, brightness));
         } else {
-            sb.Draw(backgroundTexture, new Rectangle(0, 0, pulse.GetStartX(), pulse.GetStartY()), Color.White);
-            sb.Draw(backgroundOverlay, new Rectangle(0, 0, pulse.GetStartX(), pulse.GetStartY()), new Color(brightness, brightness, brightness, brightness));
+            sb.Draw(backgroundTexture, new Rectangle(0, 0, pulse.GetWidth(), pulse.GetHeight()), Color.White);
+            sb.Draw(backgroundOverlay, new Rectangle(0, 0, pulse.GetWidth(), pulse.GetHeight()), new Color(brightness, brightness, brightness, brightness));
         }
 
         sb.End();
