@@ -5,7 +5,7 @@ internal sealed class HudSprite : Sprite {
         Cursor = 0;
         Paused = false;
         Visible = false;
-        Threshold = 72;
+        Reach = 72;
         Offset = Microsoft.Xna.Framework.Vector2.One;
         Anchor = Microsoft.Xna.Framework.Vector2.Zero;
     }
@@ -15,7 +15,7 @@ internal sealed class HudSprite : Sprite {
     protected int Elapsed;
     protected int Cursor;
     protected bool Paused;
-    public int Threshold;
+    public int Reach;
     public Microsoft.Xna.Framework.Vector2 Offset;
     protected Microsoft.Xna.Framework.Vector2 Anchor;
 }

@@ -112,13 +112,13 @@ internal sealed class Player : Actor {
         }
     }
 
-    // The weapon sweeps over the player's head; its tip lies its Threshold (its reach) from the grip.
+    // The weapon sweeps over the player's head; its tip lies its Reach from the grip.
     private float GetWeaponAngle() {
         return (IsFacingRight() ? 1f : -1f) * (1.6f - 3.2f * attackTimer / AttackFrames);
     }
 
     private Vector2 GetWeaponTip(float angle) {
-        return weapon.Position + new Vector2((float)Math.Sin(angle), -(float)Math.Cos(angle)) * weapon.Threshold;
+        return weapon.Position + new Vector2((float)Math.Sin(angle), -(float)Math.Cos(angle)) * weapon.Reach;
     }
 
     private void Strike(List<Enemy> enemies) {

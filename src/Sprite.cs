@@ -6,7 +6,7 @@ internal partial class Sprite {
     public Microsoft.Xna.Framework.Graphics.Texture2D Texture;
     public System.Collections.Generic.List<Microsoft.Xna.Framework.Graphics.Texture2D> Textures;
     protected System.Collections.Generic.List<Microsoft.Xna.Framework.Rectangle> SourceRects = new System.Collections.Generic.List<Microsoft.Xna.Framework.Rectangle>();
-    protected System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2> Positions = new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>();
+    protected System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2> Origins = new System.Collections.Generic.List<Microsoft.Xna.Framework.Vector2>();
     protected System.Collections.Generic.List<int[]> FrameIndices;
     protected int CurrentFrame;
     protected int FrameCount;
@@ -38,16 +38,16 @@ internal partial class Sprite {
     protected void Initialize(Texture2D texture, Rectangle sourceRect, Vector2 origin) {
         Texture = texture;
         SourceRects.Add(sourceRect);
-        Positions.Add(origin);
+        Origins.Add(origin);
         Origin = origin;
     }
     // Takes a frame table of SpriteLayouts: rows {x, y, width, height, originX, originY}.
     public void SetFrames(List<int[]> frames) {
         SourceRects.Clear();
-        Positions.Clear();
+        Origins.Clear();
         foreach (int[] frame in frames) {
             SourceRects.Add(new Rectangle(frame[0], frame[1], frame[2], frame[3]));
-            Positions.Add(new Vector2(frame[4], frame[5]));
+            Origins.Add(new Vector2(frame[4], frame[5]));
         }
     }
     // Starts a route of RouteTable: steps {frame, frames to hold}; a hold of -1 stays, a frame of -1 draws nothing.
@@ -74,7 +74,7 @@ internal partial class Sprite {
     private void ShowFrame() {
         int frame = GetFrame();
         if (frame >= 0) {
-            Origin = Positions[frame];
+            Origin = Origins[frame];
             if (Textures != null) {
                 Texture = Textures[FrameMap[frame] - 1];
             }
