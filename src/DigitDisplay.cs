@@ -21,30 +21,30 @@ internal class DigitDisplay : Sprite
 	{
 		if (this.Visible)
 		{
-			int num = Value;
-			int num2 = 1;
-			if (num == 0)
+			int remaining = Value;
+			int digitIndex = 1;
+			if (remaining == 0)
 			{
-				Rectangle zeroValue = new Rectangle(0, FrameHeight * Row, FrameWidth, FrameHeight);
+				Rectangle zeroRect = new Rectangle(0, FrameHeight * Row, FrameWidth, FrameHeight);
 				Vector2 zeroOrigin = Origin;
 				if (Mirrored)
 				{
-					zeroOrigin.X = (float)zeroValue.Width - zeroOrigin.X;
+					zeroOrigin.X = zeroRect.Width - zeroOrigin.X;
 				}
-				sprite_batch.Draw(Texture, Position - new Vector2((float)(num2 * DigitSpacing) * Scale.X, 0f), zeroValue, Tint, GetRotation(), zeroOrigin, Scale, Mirrored ? SpriteEffects.FlipHorizontally : SpriteEffects.None, ((Sprite)this).GetLayerDepth());
+				sprite_batch.Draw(Texture, Position - new Vector2(digitIndex * DigitSpacing * Scale.X, 0f), zeroRect, Tint, GetRotation(), zeroOrigin, Scale, Mirrored ? SpriteEffects.FlipHorizontally : SpriteEffects.None, GetLayerDepth());
 				return;
 			}
-			while (num > 0)
+			while (remaining > 0)
 			{
-				Rectangle value = new Rectangle(FrameWidth * (num % 10), FrameHeight * Row, FrameWidth, FrameHeight);
+				Rectangle sourceRect = new Rectangle(FrameWidth * (remaining % 10), FrameHeight * Row, FrameWidth, FrameHeight);
 				Vector2 origin = Origin;
 				if (Mirrored)
 				{
-					origin.X = (float)value.Width - origin.X;
+					origin.X = sourceRect.Width - origin.X;
 				}
-				sprite_batch.Draw(Texture, Position - new Vector2((float)(num2 * DigitSpacing) * Scale.X, 0f), value, Tint, GetRotation(), origin, Scale, Mirrored ? SpriteEffects.FlipHorizontally : SpriteEffects.None, ((Sprite)this).GetLayerDepth());
-				num /= 10;
-				num2++;
+				sprite_batch.Draw(Texture, Position - new Vector2(digitIndex * DigitSpacing * Scale.X, 0f), sourceRect, Tint, GetRotation(), origin, Scale, Mirrored ? SpriteEffects.FlipHorizontally : SpriteEffects.None, GetLayerDepth());
+				remaining /= 10;
+				digitIndex++;
 			}
 		}
 	}

@@ -33,31 +33,31 @@ sealed class IntroScreen
 		camera.SetScale( Vector2.One );
 		this.content = content;
 		titleSprite = new Sprite();
-		var t1 = content.Load<Texture2D>( AssetPaths.Get( -1128951171 ) );
-		titleSprite.Texture = t1;
+		var titleTexture = content.Load<Texture2D>( AssetPaths.Get( -1128951171 ) );
+		titleSprite.Texture = titleTexture;
 		titleSprite.Position = new Vector2( MainGame.screenWidth / 2, 192f );
-		titleSprite.Origin = new Vector2( t1.Width / 2, t1.Height / 2 );
+		titleSprite.Origin = new Vector2( titleTexture.Width / 2, titleTexture.Height / 2 );
 		headerSprite = new Sprite();
-		var t2 = content.Load<Texture2D>( AssetPaths.Get( -1128951231 ) );
-		headerSprite.Texture = t2;
+		var headerTexture = content.Load<Texture2D>( AssetPaths.Get( -1128951231 ) );
+		headerSprite.Texture = headerTexture;
 		headerSprite.Position = new Vector2( MainGame.screenWidth / 2, 0f );
-		headerSprite.Origin = new Vector2( t2.Width / 2, 0f );
+		headerSprite.Origin = new Vector2( headerTexture.Width / 2, 0f );
 		glowSprite = new Sprite();
-		var t3 = content.Load<Texture2D>( AssetPaths.Get( -1128951216 ) );
-		glowSprite.Texture = t3;
+		var glowTexture = content.Load<Texture2D>( AssetPaths.Get( -1128951216 ) );
+		glowSprite.Texture = glowTexture;
 		glowSprite.Position = new Vector2( MainGame.screenWidth / 2, 336f );
-		glowSprite.Origin = new Vector2( t3.Width / 2, t3.Height / 2 );
+		glowSprite.Origin = new Vector2( glowTexture.Width / 2, glowTexture.Height / 2 );
 		glowSprite.Scale = new Vector2( 0.6f );
 		spinnerSprite = new Sprite();
-		var t4 = content.Load<Texture2D>( AssetPaths.Get( -1128950878 ) );
-		spinnerSprite.Texture = t4;
+		var spinnerTexture = content.Load<Texture2D>( AssetPaths.Get( -1128950878 ) );
+		spinnerSprite.Texture = spinnerTexture;
 		spinnerSprite.Position = new Vector2( MainGame.screenWidth / 2, 640f );
-		spinnerSprite.Origin = new Vector2( t4.Width / 2, t4.Height / 2 );
+		spinnerSprite.Origin = new Vector2( spinnerTexture.Width / 2, spinnerTexture.Height / 2 );
 		shadowSprite = new Sprite();
-		var t5 = content.Load<Texture2D>( AssetPaths.Get( -1128950858 ) );
-		shadowSprite.Texture = t5;
+		var shadowTexture = content.Load<Texture2D>( AssetPaths.Get( -1128950858 ) );
+		shadowSprite.Texture = shadowTexture;
 		shadowSprite.Position = new Vector2( MainGame.screenWidth / 2, 640f );
-		shadowSprite.Origin = new Vector2( t5.Width / 2, t5.Height / 2 );
+		shadowSprite.Origin = new Vector2( shadowTexture.Width / 2, shadowTexture.Height / 2 );
 		fadeTexture = content.Load<Texture2D>( AssetPaths.Get( -1128950911 ) );
 		shader = content.Load<Effect>( AssetPaths.Get( -1128950892 ) );
 		shader.CurrentTechnique = shader.Techniques[AssetPaths.Get( -1128950885 )];
@@ -121,10 +121,10 @@ sealed class IntroScreen
 
 		if ( drawGlow )
 		{
-			var t = fadingOut ? 0 :
+			var brightness = fadingOut ? 0 :
 				timer - delayTime < fadeInTime ? 0 :
 				Math.Min( 255, (int)( ( 1f - (float)Math.Cos( ( timer - ( delayTime + fadeInTime ) ) / 10f ) ) * 128f ) );
-			glowSprite.Tint = new Color( t, t, t, t );
+			glowSprite.Tint = new Color( brightness, brightness, brightness, brightness );
 			device.SetRenderTarget( renderTarget );
 			device.Clear( Color.Transparent );
 			sb.Begin( SpriteSortMode.Deferred, BlendState.AlphaBlend, null, null, null, null, camera.BuildMatrix() );
@@ -157,7 +157,7 @@ sealed class IntroScreen
 		}
 		else if ( timer - delayTime < fadeInTime )
 		{
-			sb.Draw( fadeTexture, new Rectangle( 0, 0, MainGame.screenWidth, MainGame.screenHeight ), new Color( 0f, 0f, 0f, (float)( fadeInTime - ( timer - delayTime ) ) / (float)( fadeInTime ) ) );
+			sb.Draw( fadeTexture, new Rectangle( 0, 0, MainGame.screenWidth, MainGame.screenHeight ), new Color( 0f, 0f, 0f, (float)( fadeInTime - ( timer - delayTime ) ) / fadeInTime ) );
 		}
 		sb.End();
 	}
