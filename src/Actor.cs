@@ -80,7 +80,7 @@ internal class Actor
 
 	public int GetScaledHeight()
 	{
-		return (int)((float)BaseHeight * Scale.Y);
+		return (int)(BaseHeight * Scale.Y);
 	}
 
 	public bool IsDepleted()
@@ -96,8 +96,8 @@ internal class Actor
 	protected virtual void UpdatePhysics()
 	{
 		ApplyVelocity();
-		PositionX += (double)(Velocity.X * Scale.X);
-		PositionY += (double)(Velocity.Y * Scale.Y);
+		PositionX += Velocity.X * Scale.X;
+		PositionY += Velocity.Y * Scale.Y;
 		PositionX = MathHelper.Clamp((float)PositionX, 0f, MainGame.screenWidth);
 		PositionY = MathHelper.Clamp((float)PositionY, GetScaledHeight(), MainGame.hudTop);
 	}

@@ -7,18 +7,18 @@ internal sealed class FadeOutSprite : FadeSprite {
         FadeSteps = 0;
     }
     public override void Update(int current, int total) {
-        Ratio = (float)current / (float)total;
+        Ratio = (float)current / total;
         if (current > 0 && current < total) {
             FadeSteps = FadeSprite.MaxFadeSteps + FadeSprite.FadeDelay;
         }
         byte alpha;
         if (FadeSteps > 0) {
-            alpha = (byte)System.Math.Min(255f, (float)(255 * FadeSteps) / (float)FadeSprite.MaxFadeSteps);
+            alpha = (byte)System.Math.Min(255f, (float)(255 * FadeSteps) / FadeSprite.MaxFadeSteps);
             FadeSteps = System.Math.Max(FadeSteps - 1, 0);
         } else {
             alpha = 0;
         }
         alpha = (byte)(alpha * (Color.A / 255d));
-        Tint = new Microsoft.Xna.Framework.Color((int)(byte)(Color.R / 255d * alpha), (int)(byte)(Color.G / 255d * alpha), (int)(byte)(Color.B / 255d * alpha), (int)alpha);
+        Tint = new Microsoft.Xna.Framework.Color((byte)(Color.R / 255d * alpha), (byte)(Color.G / 255d * alpha), (byte)(Color.B / 255d * alpha), alpha);
     }
 }

@@ -15,7 +15,7 @@ internal class FadeSprite : Sprite {
         FadeSteps = 0;
     }
     public virtual void Update(int current, int total) {
-        Ratio = (float)current / (float)total;
+        Ratio = (float)current / total;
         Tint = Color;
     }
 }

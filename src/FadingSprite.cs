@@ -40,13 +40,13 @@ internal sealed class FadingSprite : Sprite {
 			Rectangle sourceRect = base.GetSourceRectangle();
 			Vector2 origin = this.Origin;
 			if (this.Mirrored) {
-				origin.X = (float)sourceRect.Width - origin.X;
+				origin.X = sourceRect.Width - origin.X;
 			}
 			Color tint = this.Tint;
-			tint.R = (byte)((float)((int)tint.R * (this.Lifetime - this.ElapsedFrames)) / (float)this.Lifetime);
-			tint.G = (byte)((float)((int)tint.G * (this.Lifetime - this.ElapsedFrames)) / (float)this.Lifetime);
-			tint.B = (byte)((float)((int)tint.B * (this.Lifetime - this.ElapsedFrames)) / (float)this.Lifetime);
-			spriteBatch.Draw(this.Texture, this.Position, new Rectangle?(sourceRect), tint, this.GetRotation(), origin, this.Scale, this.Mirrored ? SpriteEffects.FlipHorizontally : SpriteEffects.None, base.GetLayerDepth());
+			tint.R = (byte)((float)(tint.R * (this.Lifetime - this.ElapsedFrames)) / this.Lifetime);
+			tint.G = (byte)((float)(tint.G * (this.Lifetime - this.ElapsedFrames)) / this.Lifetime);
+			tint.B = (byte)((float)(tint.B * (this.Lifetime - this.ElapsedFrames)) / this.Lifetime);
+			spriteBatch.Draw(this.Texture, this.Position, sourceRect, tint, this.GetRotation(), origin, this.Scale, this.Mirrored ? SpriteEffects.FlipHorizontally : SpriteEffects.None, base.GetLayerDepth());
 		}
 	}
 }

@@ -5,10 +5,10 @@ internal sealed class LayoutMath {
     public static int StepCount = 20;
     public static float[] InterpolateLayout(int step) {
         float[] result = new float[4];
-        result[0] = (float)((1d + System.Math.Cos((double)(3.1415927f * step / StepCount))) * (MainGame.screenWidth / 2 - LayoutLimits[0]) / 2d + LayoutLimits[0]);
-        result[1] = (float)((1d + System.Math.Cos((double)(3.1415927f * step / StepCount))) * (MainGame.screenHeight / 2 - LayoutLimits[1]) / 2d + LayoutLimits[1]);
-        result[2] = (float)((1d + System.Math.Cos((double)(3.1415927f * step / StepCount))) * (1f - LayoutLimits[2]) / 2d + LayoutLimits[2]);
-        result[3] = (float)((1d + System.Math.Cos((double)(3.1415927f * step / StepCount))) * (1f - LayoutLimits[2]) / 2d + LayoutLimits[2]);
+        result[0] = (float)((1d + System.Math.Cos(Microsoft.Xna.Framework.MathHelper.Pi * step / StepCount)) * (MainGame.screenWidth / 2 - LayoutLimits[0]) / 2d + LayoutLimits[0]);
+        result[1] = (float)((1d + System.Math.Cos(Microsoft.Xna.Framework.MathHelper.Pi * step / StepCount)) * (MainGame.screenHeight / 2 - LayoutLimits[1]) / 2d + LayoutLimits[1]);
+        result[2] = (float)((1d + System.Math.Cos(Microsoft.Xna.Framework.MathHelper.Pi * step / StepCount)) * (1f - LayoutLimits[2]) / 2d + LayoutLimits[2]);
+        result[3] = (float)((1d + System.Math.Cos(Microsoft.Xna.Framework.MathHelper.Pi * step / StepCount)) * (1f - LayoutLimits[2]) / 2d + LayoutLimits[2]);
         return result;
     }
 }

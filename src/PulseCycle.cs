@@ -11,7 +11,7 @@ internal sealed class PulseCycle {
 
 	public void Step() {
 		this.phase = (this.phase + 1) % 80;
-		this.brightness = (int)(128.0 + (double)((this.phase > 40) ? ((80 - this.phase) * 128 / 40) : (this.phase * 128 / 40)));
+		this.brightness = 128 + ((this.phase > 40) ? ((80 - this.phase) * 128 / 40) : (this.phase * 128 / 40));
 	}
 
 	public int GetWidth() {

@@ -12,7 +12,7 @@ internal sealed class Transform2D {
         Position = position;
         Rotation = 0f;
         Scale = Microsoft.Xna.Framework.Vector2.One;
-        Origin = new Microsoft.Xna.Framework.Vector2((float)(width / 2), (float)(height / 2));
+        Origin = new Microsoft.Xna.Framework.Vector2(width / 2, height / 2);
     }
     public void SetScale(Microsoft.Xna.Framework.Vector2 scale) {
         Scale.X = scale.X <= 0.001f ? 0.001f : scale.X;

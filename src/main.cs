@@ -47,7 +47,7 @@ public sealed partial class MainGame : Game {
     private static int introFrames = 120;
     public static int screenWidth = 1024;
     public static int screenHeight = 720;
-    public static Vector3 screenSize = new Vector3(1024f, 720f, 0f);
+    public static Vector3 screenSize = new Vector3(screenWidth, screenHeight, 0f);
     public static int hudTop = screenHeight - 16;
 
     protected override void Initialize() {
@@ -195,7 +195,7 @@ public sealed partial class MainGame : Game {
                 newlyPressed = pressed && !wasPressed;
                 transitionTimer--;
                 if (resuming ? transitionTimer <= 1 : transitionTimer <= 0) {
-                    if (escapeHeldFrames > 60) {
+                    if (escapeHeldFrames > frameRate) {
                         escapeHeldFrames = 0;
                         AudioBank.StopMusic();
                         nextState = GameState.Menu;
@@ -220,7 +220,7 @@ public sealed partial class MainGame : Game {
         if (state == GameState.Intro) {
             camera.Position = camera.Origin = new Vector2(screenWidth / 2, screenHeight);
             camera.SetScale(Vector2.One * ((introFrames + 10 - introTimer) / 10f));
-            camera.SetScale(Vector2.One * (1f + 5f * (float) (1d + Math.Cos(introTimer / 120f * MathHelper.Pi)) / 2f));
+            camera.SetScale(Vector2.One * (1f + 5f * (float) (1d + Math.Cos((float) introTimer / introFrames * MathHelper.Pi)) / 2f));
         } else {
             camera.Position = camera.Origin = new Vector2(screenWidth / 2, screenHeight / 2);
             hudCamera.Position = new Vector2(screenWidth / 2, screenHeight / 2);
@@ -260,15 +260,13 @@ public sealed partial class MainGame : Game {
                 DrawScene(spriteBatch);
                 if (state == GameState.Intro) {
                     spriteBatch.Begin(SpriteSortMode.Deferred, null, null, null, null, null, camera.BuildMatrix());
-                    player.GetPosition();
                     spriteBatch.Draw(fadeTexture, new Rectangle(0, 0, screenWidth, screenHeight),
                         new Color(0f, 0f, 0f, MathHelper.Clamp(1f - (float) introTimer / introFrames, 0f, 1f)));
                     spriteBatch.End();
                 } else {
                     spriteBatch.Begin(SpriteSortMode.Deferred, null, null, null, null, null, camera.BuildMatrix());
                     if (player.IsAlive()) {
-                        Vector2 position = player.GetPosition();
-                        spriteBatch.Draw(playerMarker, new Vector2(position.X, position.Y), new Rectangle(0, 0, 40, 40), Color.White,
+                        spriteBatch.Draw(playerMarker, player.GetPosition(), new Rectangle(0, 0, 40, 40), Color.White,
                             0f, new Vector2(20f, 20f), 1f, SpriteEffects.None, 0f);
                     }
 
