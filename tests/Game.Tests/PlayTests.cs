@@ -4,7 +4,7 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 
-// The play jobs, driven frame by frame in the order MainGame.Update joins Player and EnemySpawner.
+// Play, driven frame by frame in the order MainGame.Update joins Player and EnemySpawner.
 [Collection("Game")]
 public sealed class PlayTests {
     private static readonly GamePadState NoPad = new GamePadState();
